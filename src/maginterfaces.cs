@@ -3,6 +3,11 @@ using System.Collections;
 
 namespace SyveTix
 {
+	// <summary>
+	// Called by the core dll with the percentage of the work done.
+	// </summary>
+	public delegate void ProgressDelegate(int percent);
+
 	public abstract class IMagNet
 	{
 		// <summary>
